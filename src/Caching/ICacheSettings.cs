@@ -1,0 +1,9 @@
+namespace Telerik.Caching
+{
+    public interface ICacheSettings
+    {
+        int Duration { get; }
+
+        bool SlidingExpiration { get; }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Web.Caching;
+
+namespace Telerik.Caching
+{
+    public interface ICacheableItem
+    {
+        bool RequireCaching { get; }
+        ICacheSettings CacheSettings { get; }
+
+        CacheDependency GetDependency();
+
+        CachingManager Cache { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Web.Caching;
+
+namespace Telerik.Caching
+{
+    public interface ICacheableObject
+    {
+        CacheDependency[] GetDependencies();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Telerik.Caching
+{
+    public interface IPublishingCacheDependency
+    {
+        IPublishingProvider GetProvider();
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Telerik.Caching
+{
+    public interface IPublishingProvider
+    {
+        bool CheckLastPublished(DateTime fromDate);
+    }
+}

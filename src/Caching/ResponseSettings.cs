@@ -1,0 +1,23 @@
+using System.Web;
+
+namespace Telerik.Caching
+{
+    /// <summary>
+    /// Represents response settings, for example content type
+    /// </summary>
+    public class ResponseSettings
+    {
+        private string contentType;
+
+        /// <summary>
+        /// Gets the response content type.
+        /// </summary>
+        public string ContentType
+        {
+            get
+            {
+                return this.contentType;
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Telerik.Cms
+{
+	public enum CmsPageType
+		{
+            Normal = 0,
+            Group = 1,
+            External = 2
+		}
+}

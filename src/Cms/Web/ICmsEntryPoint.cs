@@ -1,0 +1,7 @@
+namespace Telerik.Cms.Web
+{
+	public interface ICmsEntryPoint
+	{
+		bool AllowCacheSubstitution {get;}
+	}
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Configuration;
+
+namespace Telerik.Framework.Configuration
+{
+	public class ServiceElementCollection : ConfigurationElementCollection
+	{
+		protected override ConfigurationElement CreateNewElement()
+		{
+			return new ServiceElement();	
+		}
+
+		protected override ConfigurationElement CreateNewElement(string elementName)
+		{
+			return new ServiceElement(elementName);
+		}
+	
+		protected override object GetElementKey(ConfigurationElement element)
+		{
+			ServiceElement pp = (ServiceElement) element;
+			return pp.Type;
+		}
+
+		public void Insert(ServiceElement element)
+		{
+			base.BaseAdd(element);
+		}	
+	}
+}

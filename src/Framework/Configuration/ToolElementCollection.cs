@@ -1,0 +1,29 @@
+using System;
+using System.Configuration;
+
+namespace Telerik.Framework.Configuration
+{
+	public class ToolElementCollection : ConfigurationElementCollection
+	{
+		protected override ConfigurationElement CreateNewElement()
+		{
+			return new ToolElement();	
+		}
+
+		protected override ConfigurationElement CreateNewElement(string elementName)
+		{
+			return new ToolElement(elementName);
+		}
+	
+		protected override object GetElementKey(ConfigurationElement element)
+		{
+			ToolElement pp = (ToolElement) element;
+			return pp.Type;
+		}
+
+		public void Insert(ToolElement element)
+		{
+			base.BaseAdd(element);
+		}	
+	}
+}

@@ -1,0 +1,31 @@
+using System.Configuration;
+
+namespace Telerik.Framework.Configuration
+{
+	/// <summary>
+	/// Summary description for TypeResolutionElementCollection.
+	/// </summary>
+	public class TypeResolutionElementCollection : ConfigurationElementCollection
+	{
+		protected override ConfigurationElement CreateNewElement()
+		{
+			return new TypeResolutionElement();	
+		}
+
+		protected override ConfigurationElement CreateNewElement(string elementName)
+		{
+			return new TypeResolutionElement(elementName);
+		}
+	
+		protected override object GetElementKey(ConfigurationElement element)
+		{
+			TypeResolutionElement pp = (TypeResolutionElement) element;
+			return pp.Name;
+		}
+
+		public void Insert(TypeResolutionElement element)
+		{
+			base.BaseAdd(element);
+		}	
+	}
+}

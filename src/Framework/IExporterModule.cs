@@ -1,0 +1,11 @@
+using System.Data;
+
+namespace Telerik.Framework
+{
+    public interface IExporterModule
+    {
+        void Import(DataSet source);
+
+        DataSet Export();
+    }
+}

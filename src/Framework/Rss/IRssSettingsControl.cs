@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace Telerik.Framework.Rss
+{
+    public interface IRssSettingsControl
+    {
+        void InitSettings(IDictionary<string, string> rssSettings);
+
+        IDictionary<string, string> SaveSettings();
+    }
+}

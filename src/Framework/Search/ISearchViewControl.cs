@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Telerik.Framework.Search
+{
+    public interface ISearchViewControl
+    {
+        void InitializeSettings(IDictionary<string, string> indexSettings);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Telerik.Framework.Search
+{
+    public enum RetrievalMethod
+    {
+        WebRequest,
+        Direct
+    }
+}

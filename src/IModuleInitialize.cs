@@ -1,0 +1,8 @@
+using Telerik.Framework.Configuration;
+namespace Telerik 
+{
+	public interface IModuleInitialize
+	{
+		void Initialize(ModuleElement moduleConfigElement);
+	}
+}

@@ -1,0 +1,9 @@
+using Telerik.Web;
+
+namespace Telerik.Web
+{
+	public interface IUrlRewriterContainer
+	{
+		IUrlRewriterService GetUrlRewriterService();
+	}
+}

@@ -1,0 +1,7 @@
+namespace Telerik.Zip
+{
+    public interface IZippedFile : IAbstractFile, IFileSystemItem
+    {
+        string Comment { get; set; }    
+    }
+}

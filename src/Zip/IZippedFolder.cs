@@ -1,0 +1,7 @@
+namespace Telerik.Zip
+{
+    public interface IZippedFolder : IAbstractFolder, IFileSystemItem
+    {
+        string Comment { get; set; }
+    }
+}
