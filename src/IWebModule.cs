@@ -6,7 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using Telerik.Web;
-using Telerik.Web.Management;
 
 namespace Telerik
 {

@@ -332,7 +332,7 @@ namespace Telerik.Caching
                     {
                         if (current == null)
                         {
-                            if (ConfigHelper.Handler.Caching.CacheDependency.Mode == CacheDependancyMode.Off)
+                            if (ConfigHelper.Handler.Caching.CacheDependency.Mode == CacheDependancyMode.InMemory)
                             {
                                 current = new CacheDependencyHandler();
                             }

@@ -9,6 +9,18 @@ namespace Telerik.Caching
     {
         private string contentType;
 
+        public ResponseSettings()
+        {
+        }
+
+        /// <summary>
+        /// Initializes the settings with the response content type.
+        /// </summary>
+        public ResponseSettings(string contentType)
+        {
+            this.contentType = contentType;
+        }
+
         /// <summary>
         /// Gets the response content type.
         /// </summary>

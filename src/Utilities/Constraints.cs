@@ -15,18 +15,6 @@ using System.Web.UI.HtmlControls;
 
 namespace Telerik.Utilities
 {
-	/// <summary>
-	/// Defines consistency constraint interface - used to enforce runtime checking
-	/// </summary>
-	public interface IConstraint
-	{
-		string Message
-		{
-			get ;
-		}
-		bool Eval();
-	}
-
 	public class And : IConstraint
 	{
 		private IConstraint[] constraints;

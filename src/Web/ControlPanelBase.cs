@@ -1,7 +1,6 @@
 namespace Telerik.Web {
 	using System.Web.UI;
 	using System.Web.UI.WebControls;
-	using Telerik.Common;
 
 	public abstract class ControlPanelBase : CompositeControl, IControlPanel {
 		protected string tlt;

@@ -1,6 +1,5 @@
 using System.Web.UI.WebControls;
 using Telerik.Framework.Configuration;
-using Telerik.Adapter;
 
 using Telerik.Framework.Utilities.HtmlParsing;
 

@@ -4,6 +4,7 @@ using System.Web.Caching;
 using System.IO;
 
 using Telerik.Caching;
+using OutputCache = Telerik.Caching.OutputCache;
 
 namespace Telerik.Cms.Web
 {
