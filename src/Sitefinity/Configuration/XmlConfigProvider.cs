@@ -170,7 +170,7 @@ namespace Telerik.Sitefinity.Configuration
             }
             else
             {
-                element = element[reader.Name] as ConfigElement;
+                element = stack.Peek()[reader.Name] as ConfigElement;
 
                 if (element == null)
                     ThrowUnknownElementException(reader);
