@@ -1,0 +1,85 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Web;
+using Telerik.Framework.Search;
+using Telerik.Framework.Utilities.HealthMonitoring;
+using Telerik.Utilities;
+using Telerik.Web;
+using Xunit;
+
+namespace Telerik.Framework.Tests
+{
+    [Collection("Application")]
+    public class FrameworkTests
+    {
+        [Fact]
+        public void ToolsAreLoadedByLowercasedNameAndBadTypesSkipped()
+        {
+            ToolsManager.LoadTools();
+
+            Assert.IsType<SampleTool>(Assert.Single(ToolsManager.Tools).Value);
+            Assert.True(ToolsManager.Tools.ContainsKey("sampletool"));
+        }
+
+        [Fact]
+        public void ServiceHostCreatesTheConfiguredServicesAndReportsFailures()
+        {
+            Assert.Throws<HttpException>(() => ServiceHost.Initialize());
+
+            Assert.True(ServiceHost.GetService<SampleService>().Initialized);
+            Assert.True(ServiceHost.ContainsService(typeof(FailingService)));
+            Assert.False(ServiceHost.ContainsService(typeof(SampleUrlRewriterService)));
+            Assert.Same(SampleUrlRewriterService.Instance, UrlRewriterService.GetService(typeof(SampleUrlRewriterService)));
+            Assert.Single(ServiceHost.GetServiceModules());
+
+            var registered = new SampleTool();
+            ServiceHost.RegisterService(registered);
+            Assert.Same(registered, ServiceHost.GetService(typeof(SampleTool)));
+            Assert.Null(ServiceHost.GetService(typeof(ITool)));
+        }
+
+        [Fact]
+        public void CounterIncrementRaisesTheConfiguredCounter()
+        {
+            var counter = new Counter("Saves");
+            using (var reader = new PerformanceCounter("Telerik Framework Tests", "Saves", true))
+            {
+                long before = reader.RawValue;
+                counter.Increment();
+                Assert.Equal(before + 1, reader.RawValue);
+            }
+            Assert.True(PerformanceCounterCategory.Exists("Telerik Framework Tests"));
+        }
+
+        [Fact]
+        public void LogWritesTheMessage()
+        {
+            var writer = new StringWriter();
+            var listener = new TextWriterTraceListener(writer);
+            Trace.Listeners.Add(listener);
+            try
+            {
+                Log.Info(this, "an info message");
+                Log.Exception(new InvalidOperationException("outer", new ArgumentException("inner cause")));
+                Trace.Flush();
+            }
+            finally
+            {
+                Trace.Listeners.Remove(listener);
+            }
+            Assert.Contains("an info message", writer.ToString());
+            Assert.Contains("inner cause", writer.ToString());
+        }
+
+        [Fact]
+        public void IndexingServiceClientInfoResolvesTheClientType()
+        {
+            var info = new IndexingServiceClientInfo("client", "Telerik.Framework.Tests.SampleIndexClient", "~/Settings.ascx", null);
+            Assert.Equal(typeof(SampleIndexClient), info.ClientType);
+
+            var error = Assert.Throws<TypeLoadException>(() => new IndexingServiceClientInfo("client", "No.Such.Client", "~/Settings.ascx", null));
+            Assert.Contains("No.Such.Client", error.Message);
+        }
+    }
+}

@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Web;
+using System.Web.UI;
+using Telerik.Caching;
+using Telerik.Cms.Engine;
+using Telerik.Cms.Web;
+using Telerik.Framework.Configuration;
+using Telerik.Framework.Search;
+using Telerik.Framework.Utilities.HealthMonitoring.Configuration;
+using Telerik.Sitefinity.Configuration;
+using Telerik.Web;
+using Xunit;
+
+namespace Telerik.Framework.Tests
+{
+    /// <summary>
+    /// The tests share the library's process-wide state, so they run one after another
+    /// behind what a web application does at its start.
+    /// </summary>
+    [CollectionDefinition("Application")]
+    public class ApplicationCollection : ICollectionFixture<ApplicationStart>
+    {
+    }
+
+    public class ApplicationStart
+    {
+        public ApplicationStart()
+        {
+            // Once HttpRuntime is used, Mono's System.Web replaces the configuration system and
+            // App.config is no longer read: the sections a web application reads from web.config
+            // are read here first.
+            Assert.NotNull(ConfigHelper.Handler);
+            Assert.NotNull(CountersSection.Current);
+            Assert.NotNull(ConfigManager.Handler);
+            ToolsManager.LoadTools(false);
+        }
+    }
+
+    public class SampleTool : ITool
+    {
+        public string Name { get { return "SampleTool"; } }
+        public string Title { get { return "Sample"; } }
+        public string Description { get { return "A tool of the tests"; } }
+        public Control CreateControlPanel(TemplateControl parent) { return null; }
+    }
+
+    public class SampleService : IService, IWebModule
+    {
+        public bool Initialized;
+        public void Initialize() { this.Initialized = true; }
+        public string Name { get { return "Sample"; } }
+        public string Title { get { return "Sample"; } }
+        public string Description { get { return "A service of the tests"; } }
+        public Control CreateControlPanel(TemplateControl parent) { return null; }
+        public IControlPanelCommand[] CreateToolBoxControls(TemplateControl parent) { return new IControlPanelCommand[0]; }
+        public IList<IToolboxItem> Controls { get { return new List<IToolboxItem>(); } }
+    }
+
+    public class FailingService : IService
+    {
+        public void Initialize() { throw new InvalidOperationException("fails on purpose"); }
+    }
+
+    public class SampleUrlRewriterService : UrlRewriterService
+    {
+        public static SampleUrlRewriterService Instance { get { return GetService<SampleUrlRewriterService>(); } }
+        public override string ItemKey { get { return "item"; } }
+        public override string ProviderKey { get { return "provider"; } }
+        public void Register(string url, IUrlRewriteData info) { this.Cache(url, info); }
+    }
+
+    public class UrlData : IUrlRewriteData
+    {
+        public UrlData(object data) { this.Data = data; }
+        public string Key { get { return "key"; } }
+        public object Data { get; private set; }
+        public string QueryString { get { return string.Empty; } }
+        public string ProviderName { get { return "provider"; } }
+        public SiteMapNode BuildSiteMap(SiteMapProvider siteMapProvider) { return null; }
+    }
+
+    /// <summary>
+    /// A language service that puts the language code in front of the path.
+    /// </summary>
+    public class LanguageService : IUrlService
+    {
+        public string ResolveLanguageUrl(string url) { return url.Contains("://") ? url.Replace(".example/", ".example/de/") : "de/" + url; }
+        public string ResolveLanguageUrl(string url, CultureInfo culture) { throw new NotSupportedException(); }
+        public string UnresolveLanguageUrl(string path) { throw new NotSupportedException(); }
+        public string UnresolveLanguageUrl(string path, out string languageCode) { throw new NotSupportedException(); }
+        public bool TryResolveDynamicLinks(ref string text) { throw new NotSupportedException(); }
+        public bool SetCurrentCulture(HttpContext context, bool rewritePath) { throw new NotSupportedException(); }
+        public ICmsUrlContext GetUrlContext(Guid pageId) { throw new NotSupportedException(); }
+        public void SubscribeExternalEvent(string eventKey, EventHandler<ExternalEventArgs> eventHandler) { throw new NotSupportedException(); }
+        public void UnsubscribeExternalEvent(string eventKey, EventHandler<ExternalEventArgs> eventHandler) { throw new NotSupportedException(); }
+    }
+
+    public interface ITestItem
+    {
+    }
+
+    public class TestItem : ITestItem
+    {
+    }
+
+    /// <summary>
+    /// A caching provider that reports the commands run on its items through Executed.
+    /// </summary>
+    public class EventfulCachingProvider : MemoryCachingProvider, IEventExecute
+    {
+        public event EventHandler<ExecutingEventArgs> Executing { add { } remove { } }
+        public event EventHandler<ExecutedEventArgs> Executed;
+
+        public void Report(string commandName, Guid itemId)
+        {
+            this.Executed(this, new ExecutedEventArgs(commandName, itemId, typeof(TestItem)));
+        }
+    }
+
+    public class SampleIndexClient
+    {
+    }
+}

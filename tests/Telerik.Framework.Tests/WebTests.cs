@@ -1,0 +1,80 @@
+using System;
+using System.Linq;
+using Telerik.Web;
+using Xunit;
+
+namespace Telerik.Framework.Tests
+{
+    [Collection("Application")]
+    public class WebTests
+    {
+        [Fact]
+        public void UrlPathClassifiesUrls()
+        {
+            Assert.True(UrlPath.IsAbsolute("http://site.example/a?next=ftp://x"));
+            Assert.False(UrlPath.IsAbsolute("/a?next=http://x"));
+            Assert.True(UrlPath.IsRooted("/a"));
+            Assert.True(UrlPath.IsRooted("\\a"));
+            Assert.False(UrlPath.IsRooted("a/b"));
+            Assert.True(UrlPath.IsRelativeUrl("a/b"));
+            Assert.False(UrlPath.IsRelativeUrl("http://site.example/a"));
+            Assert.False(UrlPath.IsRelativeUrl("/a"));
+        }
+
+        [Fact]
+        public void UrlPathResolvesUrls()
+        {
+            Assert.Equal("http://site.example/a?b=1", UrlPath.ResolveUrl("http://site.example/a?b=1"));
+            // Outside a web application a relative path is appended as it stands.
+            Assert.Equal("http://site.example:8080page.aspx?b", UrlPath.CreateAbsoluteUrl(new Uri("http://site.example:8080/x"), "page.aspx?b"));
+            Assert.Equal("http://other.examplepage.aspx", UrlPath.CreateAbsoluteUrl(new Uri("http://site.example/x"), "other.example", "page.aspx"));
+        }
+
+        [Fact]
+        public void GetDirectoryNeedsARootedPath()
+        {
+            Assert.Equal("/a/b/", UrlPath.GetDirectory("/a/b/page.aspx"));
+            Assert.Equal("~/", UrlPath.GetDirectory("~/page.aspx"));
+            Assert.Equal("~", UrlPath.GetDirectory("~"));
+            Assert.Throws<ArgumentException>(() => UrlPath.GetDirectory("a/page.aspx"));
+            Assert.Throws<ArgumentNullException>(() => UrlPath.GetDirectory(""));
+        }
+
+        [Fact]
+        public void ResolveUrlWithLanguageGoesThroughTheLanguageService()
+        {
+            UrlServices.RegisterService(UrlServices.LanguageServiceKey, new LanguageService());
+            Assert.Equal("de/page.aspx?b=1", UrlPath.ResolveUrlWithLanguage("page.aspx?b=1"));
+            Assert.Equal("http://site.example/de/page.aspx", UrlPath.ResolveUrlWithLanguage("http://site.example/page.aspx", true));
+        }
+
+        [Fact]
+        public void UrlRewriterServiceMapsUrlsAndItemsBothWays()
+        {
+            var service = UrlRewriterService.GetService<SampleUrlRewriterService>();
+            Assert.Same(service, UrlRewriterService.GetService(typeof(SampleUrlRewriterService)));
+            object item = new object();
+            var data = new UrlData(item);
+            service.Register("/Products/Item.aspx", data);
+
+            Assert.Same(data, service.GetUrlData("/products/item.ASPX"));
+            Assert.Equal("/Products/Item.aspx", service.GetItemUrl(item));
+            Assert.Contains("/Products/Item.aspx", service.Paths);
+
+            service.RemoveUrlData(data);
+            Assert.Null(service.GetUrlData("/Products/Item.aspx"));
+            Assert.Null(service.GetItemUrl(item));
+            Assert.Throws<InvalidCastException>(() => UrlRewriterService.GetService(typeof(string)));
+        }
+
+        [Fact]
+        public void HttpUrlQueryParsesMergesAndWritesTheQuery()
+        {
+            var query = new HttpUrlQuery("a=1&b=2&flag");
+            query.Add(new HttpUrlQuery("b=3&c=4"));
+
+            Assert.Equal("?a=1&b=3&flag&c=4", query.ToString());
+            Assert.Equal(string.Empty, new HttpUrlQuery(string.Empty).ToString());
+        }
+    }
+}
