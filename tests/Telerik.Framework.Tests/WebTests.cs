@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using Telerik.Web;
 using Xunit;
@@ -65,6 +67,26 @@ namespace Telerik.Framework.Tests
             Assert.Null(service.GetUrlData("/Products/Item.aspx"));
             Assert.Null(service.GetItemUrl(item));
             Assert.Throws<InvalidCastException>(() => UrlRewriterService.GetService(typeof(string)));
+        }
+
+        [Fact]
+        public void ContentHandlerServesAndCachesItemsInTheExampleApplication()
+        {
+            string example = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../example/bin/Example.exe");
+            var start = new ProcessStartInfo("mono", "\"" + Path.GetFullPath(example) + "\" hello.txt?a=1 missing.txt")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            string output;
+            using (Process process = Process.Start(start))
+            {
+                output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+            }
+
+            Assert.Contains("hello.txt?a=1\nstatus: 200\ncontent type: text/plain\ncached: yes\nHello from the example item.", output);
+            Assert.Contains("missing.txt\nstatus: 404\ncontent type: text/html\ncached: no", output);
         }
 
         [Fact]
