@@ -30,7 +30,7 @@ namespace Telerik.Framework.Tests
             Assert.True(ServiceHost.GetService<SampleService>().Initialized);
             Assert.True(ServiceHost.ContainsService(typeof(FailingService)));
             Assert.False(ServiceHost.ContainsService(typeof(SampleUrlRewriterService)));
-            Assert.Same(SampleUrlRewriterService.Instance, UrlRewriterService.GetService(typeof(SampleUrlRewriterService)));
+            Assert.Equal(1, SampleUrlRewriterService.InstanceReads);
             Assert.Single(ServiceHost.GetServiceModules());
 
             var registered = new SampleTool();

@@ -65,7 +65,8 @@ namespace Telerik.Framework.Tests
 
     public class SampleUrlRewriterService : UrlRewriterService
     {
-        public static SampleUrlRewriterService Instance { get { return GetService<SampleUrlRewriterService>(); } }
+        public static int InstanceReads;
+        public static SampleUrlRewriterService Instance { get { InstanceReads++; return GetService<SampleUrlRewriterService>(); } }
         public override string ItemKey { get { return "item"; } }
         public override string ProviderKey { get { return "provider"; } }
         public void Register(string url, IUrlRewriteData info) { this.Cache(url, info); }
