@@ -28,7 +28,8 @@ namespace Telerik.Sitefinity.Configuration
         public override void Add(ConfigElement item)
         {
             TElement element = (TElement)item;
-            int index = this.list.FindIndex(delegate(TElement e) { return EqualityComparer<TKey>.Default.Equals(GetKey(e), GetKey(element)); });
+            TKey key = GetKey(element);
+            int index = this.list.FindIndex(delegate(TElement e) { return EqualityComparer<TKey>.Default.Equals(GetKey(e), key); });
             if (index == -1)
             {
                 this.list.Add(element);
