@@ -41,9 +41,16 @@ namespace Telerik.Framework.Tests
             ControlsConfig section = ConfigManager.GetSection<ControlsConfig>();
             AssertSection(section, "~/Tool.ascx");
 
-            section.ViewMap.Cast<ViewModeControlSettings>().First().LayoutTemplatePath = "~/Changed.ascx";
+            var settings = section.ViewMap.Cast<ViewModeControlSettings>().First();
+            settings.LayoutTemplatePath = "~/Changed.ascx";
+            settings.Views.Add(new ViewElement { Name = "tags", Title = "Tags" });
             ConfigManager.SaveSection(section);
-            AssertSection(CreateProvider("Configuration/").GetSection<ControlsConfig>(), "~/Changed.ascx");
+            ControlsConfig reloaded = CreateProvider("Configuration/").GetSection<ControlsConfig>();
+            var views = reloaded.ViewMap.Cast<ViewModeControlSettings>().First().Views;
+            Assert.Equal("tags", views[2].Name);
+            Assert.Equal("Tags", views[2].Title);
+            views.RemoveAt(2);
+            AssertSection(reloaded, "~/Changed.ascx");
         }
 
         private static void AssertSection(ControlsConfig section, string layoutTemplatePath)

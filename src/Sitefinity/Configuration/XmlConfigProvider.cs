@@ -69,7 +69,7 @@ namespace Telerik.Sitefinity.Configuration
                         foreach (ConfigElement ch in col)
                         {
                           // checking kepp tag
-                          elemntName = col.KeepRemoveItems ? ch.CollectionItemName : col.AddElementName;
+                          elemntName = col.KeepRemoveItems && !String.IsNullOrEmpty(ch.CollectionItemName) ? ch.CollectionItemName : col.AddElementName;
                             WriteEelement(ch, xml, elemntName);
                         }
 
