@@ -60,7 +60,7 @@ namespace Telerik.Framework.Tests
         public void HtmlPageIsConvertedFromTheCharsetItDeclares()
         {
             Encoding latin = Encoding.GetEncoding("iso-8859-1");
-            byte[] page = latin.GetBytes("<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=iso-8859-1\"></head><body>\u00e9</body></html>");
+            byte[] page = latin.GetBytes("<html><HEAD><meta http-equiv=\"Content-Type\" content=\"text/html; charset=iso-8859-1\"></HEAD><body>\u00e9</body></html>");
 
             byte[] data = HtmlPageEncodingHelper.GetEncodedDataForHtmlPage(new WebClient(), page, Encoding.UTF8, "http://site.example/");
             Assert.EndsWith("<body>\u00e9</body></html>", Encoding.UTF8.GetString(data));

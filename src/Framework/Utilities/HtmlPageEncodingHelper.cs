@@ -30,8 +30,8 @@ namespace Telerik.Framework.Utilities
                     int index = htmlPage.ToLower().IndexOf("charset=");
                     if (index != -1)
                     {
-                        int headStart = htmlPage.IndexOf("<head>".ToLower());
-                        charset = ExtractCharset(htmlPage.Substring(headStart, htmlPage.IndexOf("</head>".ToLower()) - headStart));
+                        int headStart = htmlPage.ToLower().IndexOf("<head>");
+                        charset = ExtractCharset(htmlPage.Substring(headStart, htmlPage.ToLower().IndexOf("</head>") - headStart));
                     }
                 }
             }
