@@ -10,7 +10,7 @@ using System.Web.Management;
 
 namespace Telerik.Utilities
 {
-	public class CodeBenchmarkEvent : System.Web.Management.WebBaseEvent
+	public class CodeBenchmarkEvent : SimpleWebRequestEvent
 	{
 		string _userName;
 		string _ipAddress;

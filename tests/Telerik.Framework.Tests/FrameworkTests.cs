@@ -62,6 +62,7 @@ namespace Telerik.Framework.Tests
             {
                 Log.Info(this, "an info message");
                 Log.Exception(new InvalidOperationException("outer", new ArgumentException("inner cause")));
+                new CodeBenchmarkEvent(this, "alice", "10.0.0.7", "probe/1.0", DateTime.Now, DateTime.Now, TimeSpan.Zero, "OrderService.Save(Order)").Raise();
                 Trace.Flush();
             }
             finally
@@ -70,6 +71,7 @@ namespace Telerik.Framework.Tests
             }
             Assert.Contains("an info message", writer.ToString());
             Assert.Contains("inner cause", writer.ToString());
+            Assert.Contains("OrderService.Save(Order)", writer.ToString());
         }
 
         [Fact]
