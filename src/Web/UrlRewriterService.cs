@@ -127,7 +127,7 @@ namespace Telerik.Web
         {
             if (HostingEnvironment.IsHosted)
             {
-                string appVPath = VirtualPathUtility.RemoveTrailingSlash(HostingEnvironment.ApplicationVirtualPath);
+                string appVPath = HostingEnvironment.ApplicationVirtualPath.TrimEnd('/');
                 string vPath = HttpContext.Current.Request.RawUrl.Substring(appVPath.Length);
                 return GetUrlData(vPath);
             }

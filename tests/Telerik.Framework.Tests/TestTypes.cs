@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Web;
+using System.Web.Hosting;
 using System.Web.UI;
 using Telerik.Caching;
 using Telerik.Cms.Engine;
@@ -122,5 +124,53 @@ namespace Telerik.Framework.Tests
 
     public class SampleIndexClient
     {
+    }
+
+    /// <summary>
+    /// A web application hosted in its own domain over a copy of the test assemblies; each call
+    /// runs with a request for the given page of the application as the current one.
+    /// </summary>
+    public class HostedApplication : MarshalByRefObject
+    {
+        public static HostedApplication Create(string virtualPath, out string folder)
+        {
+            folder = Path.Combine(Path.GetTempPath(), "hosted" + virtualPath.Replace('/', '-'));
+            Directory.CreateDirectory(Path.Combine(folder, "bin"));
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
+            {
+                File.Copy(file, Path.Combine(folder, "bin", Path.GetFileName(file)), true);
+            }
+            File.WriteAllText(Path.Combine(folder, "web.config"), "<configuration />");
+            return (HostedApplication)ApplicationHost.CreateApplicationHost(typeof(HostedApplication), virtualPath, folder);
+        }
+
+        public bool FindsUrlData(string url, string page)
+        {
+            SampleUrlRewriterService service = SampleUrlRewriterService.Instance;
+            service.Register(url, new UrlData(url));
+            Request(page);
+            return service.GetUrlData() != null;
+        }
+
+        public bool TryRestart(string page)
+        {
+            Request(page);
+            return ApplicationHelper.TryRestartWebApplication();
+        }
+
+        private static void Request(string page)
+        {
+            string url = HttpRuntime.AppDomainAppVirtualPath.TrimEnd('/') + "/" + page;
+            HttpContext.Current = new HttpContext(new PageRequest(url, page));
+        }
+
+        private class PageRequest : SimpleWorkerRequest
+        {
+            private readonly string url;
+            public PageRequest(string url, string page) : base(page, string.Empty, TextWriter.Null) { this.url = url; }
+            public override string GetUriPath() { return this.url; }
+            public override string GetFilePath() { return this.url; }
+            public override string GetRawUrl() { return this.url; }
+        }
     }
 }

@@ -69,6 +69,16 @@ namespace Telerik.Framework.Tests
             Assert.Throws<InvalidCastException>(() => UrlRewriterService.GetService(typeof(string)));
         }
 
+        [Theory]
+        [InlineData("/")]
+        [InlineData("/shop")]
+        public void UrlRewriterServiceFindsTheRequestedPathInAHostedApplication(string application)
+        {
+            string folder;
+            HostedApplication host = HostedApplication.Create(application, out folder);
+            Assert.True(host.FindsUrlData("/Products/Item.aspx", "Products/Item.aspx"));
+        }
+
         [Fact]
         public void ContentHandlerServesAndCachesItemsInTheExampleApplication()
         {
