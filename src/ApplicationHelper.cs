@@ -38,7 +38,7 @@ namespace Telerik
             var httpContext = HttpContext.Current;
             if (httpContext != null)
             {
-                var configPath = httpContext.Request.PhysicalApplicationPath + "\\web.config";
+                var configPath = Path.Combine(httpContext.Request.PhysicalApplicationPath, "web.config");
                 try
                 {
                     File.SetLastWriteTimeUtc(configPath, DateTime.UtcNow);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Specialized;
 using System.ComponentModel;
+using System.IO;
 using System.Net;
 using System.Text;
 using Telerik.Framework.Utilities;
@@ -79,6 +80,18 @@ namespace Telerik.Framework.Tests
             Assert.Equal(typeof(ToolboxControl).FullName, item.TypeName);
             Assert.Equal("A control of the tests", item.Description);
             Assert.Equal(typeof(ToolboxControl).Assembly.GetName().Version.ToString(), item.Version);
+        }
+
+        [Fact]
+        public void TryRestartWebApplicationTouchesTheWebConfigOfTheApplication()
+        {
+            string folder;
+            HostedApplication host = HostedApplication.Create("/restart", out folder);
+            string webConfig = Path.Combine(folder, "web.config");
+            File.SetLastWriteTimeUtc(webConfig, new DateTime(2000, 1, 1));
+
+            Assert.True(host.TryRestart("default.aspx"));
+            Assert.True(File.GetLastWriteTimeUtc(webConfig) > new DateTime(2000, 1, 1));
         }
 
         [Fact]
