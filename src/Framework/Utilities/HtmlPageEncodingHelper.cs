@@ -27,11 +27,12 @@ namespace Telerik.Framework.Utilities
                 string htmlPage = Encoding.UTF8.GetString(buffer);
                 if (htmlPage != null)
                 {
-                    int index = htmlPage.ToLower().IndexOf("charset=");
+                    string lowerPage = htmlPage.ToLower();
+                    int index = lowerPage.IndexOf("charset=");
                     if (index != -1)
                     {
-                        int headStart = htmlPage.ToLower().IndexOf("<head>");
-                        charset = ExtractCharset(htmlPage.Substring(headStart, htmlPage.ToLower().IndexOf("</head>") - headStart));
+                        int headStart = lowerPage.IndexOf("<head>");
+                        charset = ExtractCharset(htmlPage.Substring(headStart, lowerPage.IndexOf("</head>") - headStart));
                     }
                 }
             }
