@@ -10,6 +10,7 @@ using Telerik.Cms.Engine;
 using Telerik.Cms.Web;
 using Telerik.Framework.Configuration;
 using Telerik.Framework.Search;
+using Telerik.Framework.Utilities.HealthMonitoring;
 using Telerik.Framework.Utilities.HealthMonitoring.Configuration;
 using Telerik.Sitefinity.Configuration;
 using Telerik.Web;
@@ -122,6 +123,14 @@ namespace Telerik.Framework.Tests
         }
     }
 
+    public class RecordingHandler : CmsHttpHandlerBase
+    {
+        protected override object GetContentItem(HttpContext context) { return null; }
+        protected override object GetContentData(HttpContext context, string extension, object item, out ResponseSettings responseSettings) { responseSettings = null; return null; }
+        protected override void SetResponseSettings(HttpContext context, ResponseSettings settings) { }
+        public CachedItem Cache(SetResponseDelegate setResponse) { return this.CreateCachedItem("data", new ResponseSettings("text/plain"), setResponse); }
+    }
+
     public class SampleIndexClient
     {
     }
@@ -132,7 +141,7 @@ namespace Telerik.Framework.Tests
     /// </summary>
     public class HostedApplication : MarshalByRefObject
     {
-        public static HostedApplication Create(string virtualPath, out string folder)
+        public static HostedApplication Create(string virtualPath, out string folder, string webConfig = "<configuration />", string appCode = null)
         {
             folder = Path.Combine(Path.GetTempPath(), "hosted" + virtualPath.Replace('/', '-'));
             Directory.CreateDirectory(Path.Combine(folder, "bin"));
@@ -140,7 +149,12 @@ namespace Telerik.Framework.Tests
             {
                 File.Copy(file, Path.Combine(folder, "bin", Path.GetFileName(file)), true);
             }
-            File.WriteAllText(Path.Combine(folder, "web.config"), "<configuration />");
+            File.WriteAllText(Path.Combine(folder, "web.config"), webConfig);
+            if (appCode != null)
+            {
+                Directory.CreateDirectory(Path.Combine(folder, "App_Code"));
+                File.WriteAllText(Path.Combine(folder, "App_Code", "Code.cs"), appCode);
+            }
             return (HostedApplication)ApplicationHost.CreateApplicationHost(typeof(HostedApplication), virtualPath, folder);
         }
 
@@ -158,19 +172,46 @@ namespace Telerik.Framework.Tests
             return ApplicationHelper.TryRestartWebApplication();
         }
 
+        public string CurrentRequestUrl(string page)
+        {
+            Request(page);
+            return CmsHttpRequest.Current.ToString();
+        }
+
+        public string ResolveAbsoluteUrl(string page, string url, string protocol)
+        {
+            Request(page);
+            return UrlPath.ResolveAbsoluteUrl(url, protocol);
+        }
+
+        public string[] LoadTools()
+        {
+            // The application compiles its App_Code on its first request.
+            HttpRuntime.ProcessRequest(new SimpleWorkerRequest("none.txt", string.Empty, TextWriter.Null));
+            ToolsManager.LoadTools();
+            return new List<string>(ToolsManager.Tools.Keys).ToArray();
+        }
+
+        public void CountSave()
+        {
+            new Counter("Saves").Increment();
+        }
+
         private static void Request(string page)
         {
-            string url = HttpRuntime.AppDomainAppVirtualPath.TrimEnd('/') + "/" + page;
-            HttpContext.Current = new HttpContext(new PageRequest(url, page));
+            string[] parts = page.Split('?');
+            string path = HttpRuntime.AppDomainAppVirtualPath.TrimEnd('/') + "/" + parts[0];
+            HttpContext.Current = new HttpContext(new PageRequest(path, parts[0], parts.Length > 1 ? parts[1] : string.Empty));
         }
 
         private class PageRequest : SimpleWorkerRequest
         {
-            private readonly string url;
-            public PageRequest(string url, string page) : base(page, string.Empty, TextWriter.Null) { this.url = url; }
-            public override string GetUriPath() { return this.url; }
-            public override string GetFilePath() { return this.url; }
-            public override string GetRawUrl() { return this.url; }
+            private readonly string path;
+            private readonly string query;
+            public PageRequest(string path, string page, string query) : base(page, query, TextWriter.Null) { this.path = path; this.query = query; }
+            public override string GetUriPath() { return this.path; }
+            public override string GetFilePath() { return this.path; }
+            public override string GetRawUrl() { return this.query.Length > 0 ? this.path + "?" + this.query : this.path; }
         }
     }
 }
