@@ -33,6 +33,7 @@ namespace Telerik.Utilities
 		public bool Eval()
 		{
 			bool result = true;
+			message = String.Empty;
 			// Every constraint is evaluated even after one fails, so the message collects one
 			// newline-prefixed line per failure.
 			foreach(IConstraint constarint in constraints)

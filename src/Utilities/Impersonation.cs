@@ -77,6 +77,7 @@ namespace Telerik.Utilities
 
 						// switch the security context and check to see if it was successful
 						impersonationContext = newIdentity.Impersonate();           
+						newIdentity.Dispose();
 						if(impersonationContext != null)
 						{
 							// Both native handles are closed once the thread runs under the new
@@ -105,10 +106,10 @@ namespace Telerik.Utilities
 		/// </summary>
 		public void UndoImpersonation()        
 		{    
-			// reset the security context to the application pool identity - nothing happens if we failed
-			// to impersonate
+			// reset the security context to the application pool identity and release it - nothing happens
+			// if we failed to impersonate
 			if (this.impersonationContext != null)
-				this.impersonationContext.Undo();           
+				this.impersonationContext.Dispose();
 		}
 	}
 }

@@ -68,7 +68,7 @@ namespace Telerik.Utilities
 				// Uses the same event code as the other Exception overload, so both record under
 				// one code.
 				SimpleWebRequestEvent e =
-					new SimpleWebRequestEvent(LogHelper.FormatException(exception), eventSource, 100103);
+					new SimpleWebRequestEvent(message + Environment.NewLine + LogHelper.FormatException(exception), eventSource, 100103);
 				e.Raise();
 			}
 		}

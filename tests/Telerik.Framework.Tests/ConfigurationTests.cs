@@ -53,6 +53,20 @@ namespace Telerik.Framework.Tests
             AssertSection(reloaded, "~/Changed.ascx");
         }
 
+        public class FlagSection : ConfigSection
+        {
+            [ConfigurationProperty("enabled", DefaultValue = false)]
+            public bool Enabled { get { return (bool)this["enabled"]; } set { this["enabled"] = value; } }
+        }
+
+        [Fact]
+        public void PropertyAtItsDefaultIsNotWritten()
+        {
+            Directory.CreateDirectory("Configuration");
+            CreateProvider("Configuration/").SaveSection(new FlagSection { Enabled = false });
+            Assert.EndsWith("<flag />", File.ReadAllText("Configuration/" + typeof(FlagSection).FullName + ".xml"));
+        }
+
         private static void AssertSection(ControlsConfig section, string layoutTemplatePath)
         {
             var settings = section.ViewMap.Cast<ViewModeControlSettings>().ToList();

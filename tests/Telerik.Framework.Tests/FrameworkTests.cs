@@ -50,6 +50,11 @@ namespace Telerik.Framework.Tests
                 Assert.Equal(before + 1, reader.RawValue);
             }
             Assert.True(PerformanceCounterCategory.Exists("Telerik Framework Tests"));
+
+            // A disabled attribute that is not a boolean turns counting off.
+            string folder;
+            string config = File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            HostedApplication.Create("/counters", out folder, config.Replace("autoCreateCategory=\"true\"", "autoCreateCategory=\"true\" disabled=\"1\"")).CountSave();
         }
 
         [Fact]
@@ -62,6 +67,7 @@ namespace Telerik.Framework.Tests
             {
                 Log.Info(this, "an info message");
                 Log.Exception(new InvalidOperationException("outer", new ArgumentException("inner cause")));
+                Log.Exception(this, "while saving the order", new InvalidOperationException("outer"));
                 new CodeBenchmarkEvent(this, "alice", "10.0.0.7", "probe/1.0", DateTime.Now, DateTime.Now, TimeSpan.Zero, "OrderService.Save(Order)").Raise();
                 Trace.Flush();
             }
@@ -71,6 +77,7 @@ namespace Telerik.Framework.Tests
             }
             Assert.Contains("an info message", writer.ToString());
             Assert.Contains("inner cause", writer.ToString());
+            Assert.Contains("while saving the order", writer.ToString());
             Assert.Contains("OrderService.Save(Order)", writer.ToString());
         }
 

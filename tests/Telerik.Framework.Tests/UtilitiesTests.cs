@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Specialized;
 using System.ComponentModel;
+using System.ComponentModel.Design.Serialization;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -25,6 +26,7 @@ namespace Telerik.Framework.Tests
             Assert.Equal(first + ";" + second + ";", text);
             Assert.Equal(new[] { first, second }, (Guid[])converter.ConvertFromString(" " + first + " ;; " + second + ";"));
             Assert.Throws<FormatException>(() => converter.ConvertFromString(first + ";not a guid"));
+            Assert.False(converter.CanConvertTo(typeof(InstanceDescriptor)));
         }
 
         [Fact]
@@ -33,6 +35,8 @@ namespace Telerik.Framework.Tests
             SortingInfo info;
             Assert.True(SortingInfo.TryParse("Title DESC", out info));
             Assert.Equal("Title", info.Expression);
+            Assert.Equal(ListSortDirection.Descending, info.Direction);
+            Assert.True(SortingInfo.TryParse("Title desc", out info));
             Assert.Equal(ListSortDirection.Descending, info.Direction);
             Assert.True(SortingInfo.TryParse("Title", out info));
             Assert.Equal(ListSortDirection.Ascending, info.Direction);
@@ -55,6 +59,11 @@ namespace Telerik.Framework.Tests
             var error = Assert.Throws<ConsistencyException>(() =>
                 Constraints.Enforce(new And(new Check(false, "first"), new Check(true, "second"), new Check(false, "third"))));
             Assert.Equal("\nfirst\nthird", error.Message);
+
+            var and = new And(new Check(false, "first"));
+            and.Eval();
+            Assert.False(and.Eval());
+            Assert.Equal("\nfirst", and.Message);
         }
 
         [Fact]
@@ -64,6 +73,10 @@ namespace Telerik.Framework.Tests
             byte[] page = latin.GetBytes("<html><HEAD><meta http-equiv=\"Content-Type\" content=\"text/html; charset=iso-8859-1\"></HEAD><body>\u00e9</body></html>");
 
             byte[] data = HtmlPageEncodingHelper.GetEncodedDataForHtmlPage(new WebClient(), page, Encoding.UTF8, "http://site.example/");
+            Assert.EndsWith("<body>\u00e9</body></html>", Encoding.UTF8.GetString(data));
+
+            page = latin.GetBytes("<html><head><meta http-equiv='Content-Type' content='text/html; charset=iso-8859-1'></head><body>\u00e9</body></html>");
+            data = HtmlPageEncodingHelper.GetEncodedDataForHtmlPage(new WebClient(), page, Encoding.UTF8, "http://site.example/");
             Assert.EndsWith("<body>\u00e9</body></html>", Encoding.UTF8.GetString(data));
         }
 

@@ -33,7 +33,7 @@ namespace Telerik.Framework.Utilities
 
 		public override bool CanConvertTo (ITypeDescriptorContext context, Type destinationType)
 		{
-			if (destinationType == typeof (InstanceDescriptor))
+			if (destinationType == typeof (string))
 			{
 				return true;
 			}

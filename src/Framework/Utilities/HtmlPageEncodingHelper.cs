@@ -32,7 +32,7 @@ namespace Telerik.Framework.Utilities
                     if (index != -1)
                     {
                         int headStart = lowerPage.IndexOf("<head>");
-                        charset = ExtractCharset(htmlPage.Substring(headStart, lowerPage.IndexOf("</head>") - headStart));
+                        charset = Encoding.GetEncoding(ExtractCharset(htmlPage.Substring(headStart, lowerPage.IndexOf("</head>") - headStart))).WebName;
                     }
                 }
             }
@@ -65,10 +65,10 @@ namespace Telerik.Framework.Utilities
         /// <returns>The charset value.</returns>
         private static string ExtractCharset(string data)
         {
-            System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(data, @"charset=[^""]*",
+            System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(data, @"charset=[""']?([^""'\s;>]*)",
                 System.Text.RegularExpressions.RegexOptions.Compiled);
 
-            return match.ToString().Substring(8);
+            return match.Groups[1].Value;
         }
     }
 }

@@ -57,8 +57,11 @@ namespace Telerik.Sitefinity.Configuration
         public virtual TSection GetSection<TSection>() where TSection : ConfigSection, new()
         {
             ConfigSection sec = null;
-            if (this.sections.TryGetValue(typeof(TSection), out sec))
-                return (TSection)sec;
+            lock (this.sectionsLock)
+            {
+                if (this.sections.TryGetValue(typeof(TSection), out sec))
+                    return (TSection)sec;
+            }
 
             // The lookup is repeated inside the lock so that two threads which both miss the first
             // check create and load only one instance.

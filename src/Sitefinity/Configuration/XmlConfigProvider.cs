@@ -39,7 +39,7 @@ namespace Telerik.Sitefinity.Configuration
                 {
                     o = element[p];
 
-                    if (o != null && o != p.DefaultValue)
+                    if (o != null && !o.Equals(p.DefaultValue))
                     {
                         if (p.Converter != null && p.Converter.CanConvertTo(typeof(string)))
                             value = p.Converter.ConvertToString(o);

@@ -38,7 +38,7 @@ namespace Telerik.Utilities.Sorting
                 {
                     direction = parts[1].Trim();
                     System.ComponentModel.ListSortDirection sortDirection =
-                        direction == "DESC" ?
+                        string.Equals(direction, "DESC", StringComparison.OrdinalIgnoreCase) ?
                         System.ComponentModel.ListSortDirection.Descending :
                         System.ComponentModel.ListSortDirection.Ascending;
 

@@ -105,12 +105,12 @@ namespace Telerik.Framework.Utilities.HealthMonitoring
 		/// </summary>
 		static Counter()
 		{
-			// Counting is disabled when the section is missing; otherwise the Disabled string
-			// decides.
-			_disabled = CountersSection.Current != null ? bool.Parse(CountersSection.Current.Disabled) : true;
 			_notInstalled = false;
 			try
 			{
+				// Counting is disabled when the section is missing; otherwise the Disabled string
+				// decides, and one that is not a boolean turns counting off as any failure here does.
+				_disabled = CountersSection.Current != null ? bool.Parse(CountersSection.Current.Disabled) : true;
 				counters = new Dictionary<string, PerformanceCounter>();
 				if (!_disabled)
 				{
@@ -170,7 +170,7 @@ namespace Telerik.Framework.Utilities.HealthMonitoring
 		{
 			this.counterName = counterName;
 			// The construction time is the start of the measured interval for timer counters.
-			initTicks = System.DateTime.Now.Ticks;
+			initTicks = Stopwatch.GetTimestamp();
 		}
 
 		/// <summary>
@@ -186,9 +186,9 @@ namespace Telerik.Framework.Utilities.HealthMonitoring
 				if (type == PerformanceCounterType.AverageTimer32 || type == PerformanceCounterType.CountPerTimeInterval32)
 				{
 					baseCounter = GetCounter("_" + counterName + "_");
-					// Ticks are 100-nanosecond units: a Counter built at tick 1000 and incremented
-					// at tick 51000 adds 50000 to the timer and 1 to its base.
-					long elapsed = System.DateTime.Now.Ticks - initTicks;
+					// Ticks are Stopwatch timestamps, the unit timer counters expect: a Counter built
+					// at tick 1000 and incremented at tick 51000 adds 50000 to the timer and 1 to its base.
+					long elapsed = Stopwatch.GetTimestamp() - initTicks;
 					counter.IncrementBy(elapsed);
 					baseCounter.Increment();
 				}
