@@ -24,17 +24,17 @@ namespace Telerik
             try
             {
                 HttpRuntime.UnloadAppDomain();
+                restarted = true;
             }
             catch
             {
-                restarted = true;
             }
             if (restarted)
             {
-                return false;
+                return true;
             }
 
-            // modify web.config to force the application to restart
+            // the application domain could not be unloaded: modify web.config to force the application to restart
             var httpContext = HttpContext.Current;
             if (httpContext != null)
             {

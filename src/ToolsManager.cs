@@ -111,7 +111,7 @@ namespace Telerik
                         {
                             foreach (Type t2 in type.GetInterfaces())
                             {
-                                if (t2.Equals(typeof(ITool)))
+                                if (t2.Equals(typeof(ITool)) && !type.IsAbstract)
                                 {
                                     list.Add((ITool)Activator.CreateInstance(type));
                                     break;

@@ -25,6 +25,7 @@ namespace Telerik.Caching
             this.key = key;
             this.commands = commands;
             CacheDependencyHandler.Current.Subscribe(this.key, this.OnChanged, this);
+            FinishInit();
         }
 
         /// <summary>

@@ -99,12 +99,15 @@ namespace Telerik.Caching
             {
                 foreach (var dependencyNode in cachedItemsToClear)
                 {
+                    var publishingProvider = dependencyNode.publishingProvider;
+                    if (publishingProvider == null)
+                        continue;
                     dependencyNode.OnChange(
-                        dependencyNode.publishingProvider,
+                        publishingProvider,
                         new ExecutedEventArgs(
                             "NotifyPublishing",
                             Guid.Empty,
-                            dependencyNode.publishingProvider.GetType()));
+                            publishingProvider.GetType()));
                 }
             }
         }
@@ -332,9 +335,10 @@ namespace Telerik.Caching
                     {
                         if (current == null)
                         {
+                            CacheDependencyHandler handler = null;
                             if (ConfigHelper.Handler.Caching.CacheDependency.Mode == CacheDependancyMode.InMemory)
                             {
-                                current = new CacheDependencyHandler();
+                                handler = new CacheDependencyHandler();
                             }
                             else
                             {
@@ -362,14 +366,16 @@ namespace Telerik.Caching
                                         throw new ArgumentException(Messages.E0001 + " " + typeof(CacheDependencyHandler).Name);
                                     }
 
-                                    current = (CacheDependencyHandler)Activator.CreateInstance(itemType, parameters);
+                                    handler = (CacheDependencyHandler)Activator.CreateInstance(itemType, parameters);
                                 }
                             }
 
-                            if (ConfigHelper.Handler.Caching.CacheDependency.EnablePublishingService)
+                            if (handler != null && ConfigHelper.Handler.Caching.CacheDependency.EnablePublishingService)
                             {
-                                current.EnablePublishingService(ConfigHelper.Handler.Caching.CacheDependency.CheckPublishingInterval);
+                                handler.EnablePublishingService(ConfigHelper.Handler.Caching.CacheDependency.CheckPublishingInterval);
                             }
+
+                            current = handler;
                         }
                     }
                 }

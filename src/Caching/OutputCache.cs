@@ -65,7 +65,10 @@ namespace Telerik.Caching
         /// <param name="extension">The extension.</param>
         public static bool ValidateExtension(string extension)
         {
+            lock (OutputCache.extensions)
+            {
                 return OutputCache.extensions.Contains(extension);
+            }
         }
 
         /// <summary>

@@ -23,6 +23,16 @@ namespace Telerik.Framework.Tests
         }
 
         [Fact]
+        public void ToolsAreAlsoLoadedFromAppCodeAndAbstractOnesSkipped()
+        {
+            string folder;
+            HostedApplication host = HostedApplication.Create("/tools", out folder, File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile),
+                "public abstract class CodeToolBase : Telerik.ITool { public string Name { get { return GetType().Name; } } public string Title { get { return Name; } } public string Description { get { return Name; } } public System.Web.UI.Control CreateControlPanel(System.Web.UI.TemplateControl parent) { return null; } }\n" +
+                "public class CodeTool : CodeToolBase { }\n");
+            Assert.Equal(new[] { "sampletool", "codetool" }, host.LoadTools());
+        }
+
+        [Fact]
         public void ServiceHostCreatesTheConfiguredServicesAndReportsFailures()
         {
             Assert.Throws<HttpException>(() => ServiceHost.Initialize());

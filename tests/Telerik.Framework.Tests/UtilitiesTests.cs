@@ -96,7 +96,7 @@ namespace Telerik.Framework.Tests
         }
 
         [Fact]
-        public void TryRestartWebApplicationTouchesTheWebConfigOfTheApplication()
+        public void TryRestartWebApplicationUnloadsTheApplicationAndLeavesItsWebConfig()
         {
             string folder;
             HostedApplication host = HostedApplication.Create("/restart", out folder);
@@ -104,7 +104,7 @@ namespace Telerik.Framework.Tests
             File.SetLastWriteTimeUtc(webConfig, new DateTime(2000, 1, 1));
 
             Assert.True(host.TryRestart("default.aspx"));
-            Assert.True(File.GetLastWriteTimeUtc(webConfig) > new DateTime(2000, 1, 1));
+            Assert.Equal(new DateTime(2000, 1, 1), File.GetLastWriteTimeUtc(webConfig));
         }
 
         [Fact]
