@@ -107,7 +107,7 @@ namespace Telerik.Web
         /// <returns></returns>
         public static string CreateAbsoluteUrl(Uri uri, string domain, string relativePath)
         {
-            return uri.Scheme + "://" + domain + ((uri.Port == 80) ? "" : ":" + uri.Port.ToString()) + ResolveUrl(relativePath);
+            return uri.Scheme + "://" + domain + (uri.IsDefaultPort ? "" : ":" + uri.Port.ToString()) + ResolveUrl(relativePath);
         }
 
         /// <summary>
@@ -243,7 +243,7 @@ namespace Telerik.Web
                 string portStr = string.Empty;
                 if (port < 0)
                 {
-                    if (uri != null)
+                    if (uri != null && scheme.Equals(uri.Scheme, StringComparison.OrdinalIgnoreCase))
                     {
                         port = uri.Port;
                         if ((scheme.Equals("http", StringComparison.OrdinalIgnoreCase) && port != 80)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Web;
 using System.Web.Hosting;
@@ -16,15 +17,15 @@ namespace Telerik.Web
 
         private static object syncStatic = new object();
 
-        private static Dictionary<Type, IUrlRewriterService> services = new Dictionary<Type, IUrlRewriterService>();
+        private static ConcurrentDictionary<Type, IUrlRewriterService> services = new ConcurrentDictionary<Type, IUrlRewriterService>();
 
         /// <summary>
         /// Synchronization object for the instance caches.
         /// </summary>
         protected readonly object syncRoot = new object();
 
-        private Dictionary<int, IUrlRewriteData> cache;
-        private Dictionary<int, string> reverse;
+        private Dictionary<string, IUrlRewriteData> cache;
+        private Dictionary<object, string> reverse;
 
         #endregion
 
@@ -80,8 +81,8 @@ namespace Telerik.Web
         {
             lock (syncRoot)
             {
-                cache = new Dictionary<int, IUrlRewriteData>();
-                reverse = new Dictionary<int, string>();
+                cache = new Dictionary<string, IUrlRewriteData>();
+                reverse = new Dictionary<object, string>();
             }
         }
 
@@ -111,8 +112,8 @@ namespace Telerik.Web
 
             lock (syncRoot)
             {
-                cache[url.ToLower().GetHashCode()] = info;
-                reverse[info.Data.GetHashCode()] = url;
+                cache[url.ToLower()] = info;
+                reverse[info.Data] = url;
             }
         }
 
@@ -128,7 +129,7 @@ namespace Telerik.Web
             if (HostingEnvironment.IsHosted)
             {
                 string appVPath = HostingEnvironment.ApplicationVirtualPath.TrimEnd('/');
-                string vPath = HttpContext.Current.Request.RawUrl.Substring(appVPath.Length);
+                string vPath = HttpContext.Current.Request.RawUrl.Split('?')[0].Substring(appVPath.Length);
                 return GetUrlData(vPath);
             }
 
@@ -146,7 +147,10 @@ namespace Telerik.Web
 
             if (!string.IsNullOrEmpty(path))
             {
-                cache.TryGetValue(path.ToLower().GetHashCode(), out info);
+                lock (syncRoot)
+                {
+                    cache.TryGetValue(path.ToLower(), out info);
+                }
             }
 
             return info;
@@ -158,17 +162,17 @@ namespace Telerik.Web
         /// <param name="info">URL data to remove.</param>
         public virtual void RemoveUrlData(IUrlRewriteData info)
         {
-            int dataHash = info.Data.GetHashCode();
+            object data = info.Data;
 
             lock (syncRoot)
             {
-                if (reverse.ContainsKey(dataHash))
+                if (reverse.ContainsKey(data))
                 {
-                    int hash = reverse[dataHash].ToLower().GetHashCode();
-                    if (cache.ContainsKey(hash))
+                    string key = reverse[data].ToLower();
+                    if (cache.ContainsKey(key))
                     {
-                        reverse.Remove(dataHash);
-                        cache.Remove(hash);
+                        reverse.Remove(data);
+                        cache.Remove(key);
                     }
                 }
             }
@@ -185,10 +189,13 @@ namespace Telerik.Web
 
             if (item != null)
             {
-                reverse.TryGetValue(item.GetHashCode(), out path);
+                lock (syncRoot)
+                {
+                    reverse.TryGetValue(item, out path);
+                }
             }
 
-            return path;
+            return path ?? string.Empty;
         }
 
         /// <summary>
@@ -232,7 +239,7 @@ namespace Telerik.Web
                     {
                         service = (IUrlRewriterService)Activator.CreateInstance(type);
                         service.Initialize();
-                        services.Add(type, service);
+                        services.TryAdd(type, service);
                     }
                 }
             }
@@ -256,7 +263,7 @@ namespace Telerik.Web
                     {
                         service = new TSvc();
                         service.Initialize();
-                        services.Add(typeof(TSvc), service);
+                        services.TryAdd(typeof(TSvc), service);
                     }
                 }
             }

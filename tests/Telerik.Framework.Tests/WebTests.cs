@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using Telerik.Caching;
 using Telerik.Web;
 using Xunit;
 
@@ -30,6 +31,7 @@ namespace Telerik.Framework.Tests
             // Outside a web application a relative path is appended as it stands.
             Assert.Equal("http://site.example:8080page.aspx?b", UrlPath.CreateAbsoluteUrl(new Uri("http://site.example:8080/x"), "page.aspx?b"));
             Assert.Equal("http://other.examplepage.aspx", UrlPath.CreateAbsoluteUrl(new Uri("http://site.example/x"), "other.example", "page.aspx"));
+            Assert.Equal("https://site.examplepage.aspx", UrlPath.CreateAbsoluteUrl(new Uri("https://site.example/x"), "page.aspx"));
         }
 
         [Fact]
@@ -65,18 +67,29 @@ namespace Telerik.Framework.Tests
 
             service.RemoveUrlData(data);
             Assert.Null(service.GetUrlData("/Products/Item.aspx"));
-            Assert.Null(service.GetItemUrl(item));
+            Assert.Equal(string.Empty, service.GetItemUrl(item));
             Assert.Throws<InvalidCastException>(() => UrlRewriterService.GetService(typeof(string)));
+
+            // Two URLs, and two items, whose hash codes are the same keep their own entries.
+            var first = new UrlData(1L);
+            var second = new UrlData(4294967296L);
+            service.Register("/products/item1367.aspx", first);
+            service.Register("/products/item14104.aspx", second);
+            Assert.Same(first, service.GetUrlData("/products/item1367.aspx"));
+            Assert.Equal("/products/item1367.aspx", service.GetItemUrl(1L));
         }
 
         [Theory]
         [InlineData("/")]
         [InlineData("/shop")]
-        public void UrlRewriterServiceFindsTheRequestedPathInAHostedApplication(string application)
+        public void HostedApplicationFindsAndResolvesTheRequestedUrls(string application)
         {
             string folder;
             HostedApplication host = HostedApplication.Create(application, out folder);
             Assert.True(host.FindsUrlData("/Products/Item.aspx", "Products/Item.aspx"));
+            Assert.True(host.FindsUrlData("/Products/Item.aspx", "Products/Item.aspx?id=1"));
+            Assert.Equal(application, host.CurrentRequestUrl(""));
+            Assert.Equal("https://127.0.0.1" + application.TrimEnd('/') + "/a.aspx", host.ResolveAbsoluteUrl("default.aspx", "~/a.aspx", "https"));
         }
 
         [Fact]
@@ -97,6 +110,14 @@ namespace Telerik.Framework.Tests
 
             Assert.Contains("hello.txt?a=1\nstatus: 200\ncontent type: text/plain\ncached: yes\nHello from the example item.", output);
             Assert.Contains("missing.txt\nstatus: 404\ncontent type: text/html\ncached: no", output);
+        }
+
+        [Fact]
+        public void CachedItemReplaysTheResponseDelegateItIsGiven()
+        {
+            ResponseSettings replayed = null;
+            new RecordingHandler().Cache((context, settings) => replayed = settings).FillResponseInfo(null);
+            Assert.Equal("text/plain", replayed.ContentType);
         }
 
         [Fact]

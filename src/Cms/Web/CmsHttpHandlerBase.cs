@@ -59,7 +59,7 @@ namespace Telerik.Cms.Web
         /// <param name="responseSettings">The response settings</param>
         protected virtual CachedItem CreateCachedItem(object data, ResponseSettings responseSettings, SetResponseDelegate setResponseDelegate)
         {
-            return new CachedItem(data, responseSettings, SetResponseSettings);
+            return new CachedItem(data, responseSettings, setResponseDelegate);
         }
 
         /// <summary>

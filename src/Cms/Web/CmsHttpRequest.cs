@@ -213,7 +213,7 @@ namespace Telerik.Cms.Web {
 
                 if (this.segments.Length == 0) {
                     this.fileName = this.path;
-                    this.segments = new string[] { this.fileName };
+                    this.segments = new string[] { String.Empty };
                 }
                 else {
                     this.fileName = this.segments[this.segments.Length - 1];
