@@ -93,6 +93,8 @@ namespace Telerik.Framework.Utilities.HealthMonitoring
 		private static IDictionary<string,PerformanceCounter> counters = null;
 		private static readonly bool _disabled;
 		private static readonly bool _notInstalled;
+		// Increment and Close take it, so one instance does not close the shared counters while another uses them.
+		private static readonly object syncRoot = new object();
 		private readonly long initTicks;
 		//Will be assigned in Constructor
 		private readonly string counterName = string.Empty;
@@ -181,20 +183,23 @@ namespace Telerik.Framework.Utilities.HealthMonitoring
 		{
 			if (IsEnabled())
 			{
-				counter = GetCounter(counterName);
-				PerformanceCounterType type = (PerformanceCounterType)Enum.Parse(typeof(PerformanceCounterType), CountersSection.Current.Counters[counterName].Type);
-				if (type == PerformanceCounterType.AverageTimer32 || type == PerformanceCounterType.CountPerTimeInterval32)
+				lock (syncRoot)
 				{
-					baseCounter = GetCounter("_" + counterName + "_");
-					// Ticks are Stopwatch timestamps, the unit timer counters expect: a Counter built
-					// at tick 1000 and incremented at tick 51000 adds 50000 to the timer and 1 to its base.
-					long elapsed = Stopwatch.GetTimestamp() - initTicks;
-					counter.IncrementBy(elapsed);
-					baseCounter.Increment();
-				}
-				else
-				{
-					counter.Increment();
+					counter = GetCounter(counterName);
+					PerformanceCounterType type = (PerformanceCounterType)Enum.Parse(typeof(PerformanceCounterType), CountersSection.Current.Counters[counterName].Type);
+					if (type == PerformanceCounterType.AverageTimer32 || type == PerformanceCounterType.CountPerTimeInterval32)
+					{
+						baseCounter = GetCounter("_" + counterName + "_");
+						// Ticks are Stopwatch timestamps, the unit timer counters expect: a Counter built
+						// at tick 1000 and incremented at tick 51000 adds 50000 to the timer and 1 to its base.
+						long elapsed = Stopwatch.GetTimestamp() - initTicks;
+						counter.IncrementBy(elapsed);
+						baseCounter.Increment();
+					}
+					else
+					{
+						counter.Increment();
+					}
 				}
 			}
 			return this;
@@ -224,12 +229,15 @@ namespace Telerik.Framework.Utilities.HealthMonitoring
 		{
 			if (IsEnabled())
 			{
-				// Closing uses the fields set by Increment, so Increment must have run on this
-				// instance first.
-				counter.Close();
-				if (baseCounter != null)
+				lock (syncRoot)
 				{
-					baseCounter.Close();
+					// Closing uses the fields set by Increment, so Increment must have run on this
+					// instance first.
+					counter.Close();
+					if (baseCounter != null)
+					{
+						baseCounter.Close();
+					}
 				}
 			}
 		}
