@@ -21,7 +21,7 @@ namespace Telerik.Framework.Utilities
         public static byte[] GetEncodedDataForHtmlPage(WebClient client, byte[] buffer, Encoding encoding, string resolvedUrl)
         {
             // Search for html specific text and extract charset from it
-            string charset = string.Empty;
+            Encoding charset = null;
             try
             {
                 string htmlPage = Encoding.UTF8.GetString(buffer);
@@ -32,7 +32,7 @@ namespace Telerik.Framework.Utilities
                     if (index != -1)
                     {
                         int headStart = lowerPage.IndexOf("<head>");
-                        charset = Encoding.GetEncoding(ExtractCharset(htmlPage.Substring(headStart, lowerPage.IndexOf("</head>") - headStart))).WebName;
+                        charset = Encoding.GetEncoding(ExtractCharset(htmlPage.Substring(headStart, lowerPage.IndexOf("</head>") - headStart)));
                     }
                 }
             }
@@ -47,7 +47,7 @@ namespace Telerik.Framework.Utilities
                 }
             }
 
-            client.Encoding = charset != string.Empty ? Encoding.GetEncoding(charset) : client.Encoding;
+            client.Encoding = charset != null ? charset : client.Encoding;
             if (client.Encoding != encoding)
             {
                 return System.Text.Encoding.Convert(client.Encoding, encoding, buffer);

@@ -57,14 +57,8 @@ namespace Telerik.Sitefinity.Configuration
         public virtual TSection GetSection<TSection>() where TSection : ConfigSection, new()
         {
             ConfigSection sec = null;
-            lock (this.sectionsLock)
-            {
-                if (this.sections.TryGetValue(typeof(TSection), out sec))
-                    return (TSection)sec;
-            }
-
-            // The lookup is repeated inside the lock so that two threads which both miss the first
-            // check create and load only one instance.
+            // The lookup is made inside the lock so that two threads which both ask for a new
+            // section create and load only one instance.
             lock (this.sectionsLock)
             {
                 if (this.sections.TryGetValue(typeof(TSection), out sec))
