@@ -90,7 +90,7 @@ namespace Telerik.Utilities
 			DateTime start,
 			DateTime end,
 			TimeSpan elapsed,
-			string methodSignature	): base(methodSignature, source, 100104)
+			string methodSignature	): base(methodSignature, source, (int)MajorCodes.Benchmark)
 		{
 			_userName = userName;
 			_ipAddress = ipAddress;

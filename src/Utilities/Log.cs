@@ -25,7 +25,7 @@ namespace Telerik.Utilities
 		{
 			if (SecurityManager.IsGranted(new SecurityPermission(PermissionState.Unrestricted)))
 			{
-				SimpleWebRequestEvent e = new SimpleWebRequestEvent(message, eventSource, 100100);
+				SimpleWebRequestEvent e = new SimpleWebRequestEvent(message, eventSource, (int)MajorCodes.Trace);
 				e.Raise();
 			}
 		}
@@ -34,7 +34,7 @@ namespace Telerik.Utilities
 		{
 			if (SecurityManager.IsGranted(new SecurityPermission(PermissionState.Unrestricted)))
 			{
-				SimpleWebRequestEvent e = new SimpleWebRequestEvent(message, eventSource, 100101);
+				SimpleWebRequestEvent e = new SimpleWebRequestEvent(message, eventSource, (int)MajorCodes.Info);
 				e.Raise();
 			}
 		}
@@ -43,7 +43,7 @@ namespace Telerik.Utilities
 		{
 			if (SecurityManager.IsGranted(new SecurityPermission(PermissionState.Unrestricted)))
 			{
-				SimpleWebRequestEvent e = new SimpleWebRequestEvent(message, eventSource, 100102);
+				SimpleWebRequestEvent e = new SimpleWebRequestEvent(message, eventSource, (int)MajorCodes.Debug);
 				e.Raise();
 			}
 		}
@@ -55,7 +55,7 @@ namespace Telerik.Utilities
 				// This overload takes no separate source, so the exception itself is passed as the
 				// event source.
 				SimpleWebRequestEvent e =
-					new SimpleWebRequestEvent(LogHelper.FormatException(exception), exception, 100103);
+					new SimpleWebRequestEvent(LogHelper.FormatException(exception), exception, (int)MajorCodes.Exception);
 
 				e.Raise();
 			}
@@ -68,7 +68,7 @@ namespace Telerik.Utilities
 				// Uses the same event code as the other Exception overload, so both record under
 				// one code.
 				SimpleWebRequestEvent e =
-					new SimpleWebRequestEvent(message + Environment.NewLine + LogHelper.FormatException(exception), eventSource, 100103);
+					new SimpleWebRequestEvent(message + Environment.NewLine + LogHelper.FormatException(exception), eventSource, (int)MajorCodes.Exception);
 				e.Raise();
 			}
 		}
