@@ -19,7 +19,7 @@ namespace Telerik
 	{
 		#region Fields
 
-		private bool cnacel = false;
+		private bool cancel = false;
 		private string commandName;
 		private object commandArgs;
 
@@ -64,14 +64,14 @@ namespace Telerik
 		{
 			get
 			{
-				return cnacel;
+				return cancel;
 			}
 			
 			// Cancel is the only mutable member, and any handler may set or clear it; with several
 			// handlers, the raiser sees the value left by the last one to run.
 			set
 			{
-				cnacel = value;
+				cancel = value;
 			}
 		}
 

@@ -277,9 +277,9 @@ namespace Telerik
                 provider = (T)Activator.CreateInstance(type);
                 providerParameters = providerSettings.Parameters;
                 parameters = new NameValueCollection(providerParameters.Count, StringComparer.Ordinal);
-                foreach (string index in providerParameters)
+                foreach (string name in providerParameters)
                 {
-                    parameters[index] = providerParameters[index];
+                    parameters[name] = providerParameters[name];
                 }
             }
             catch (Exception exception)

@@ -109,9 +109,9 @@ namespace Telerik
                     {
                         foreach (Type type in assembly.GetTypes())
                         {
-                            foreach (Type t2 in type.GetInterfaces())
+                            foreach (Type interfaceType in type.GetInterfaces())
                             {
-                                if (t2.Equals(typeof(ITool)) && !type.IsAbstract)
+                                if (interfaceType.Equals(typeof(ITool)) && !type.IsAbstract)
                                 {
                                     list.Add((ITool)Activator.CreateInstance(type));
                                     break;

@@ -26,7 +26,7 @@ namespace Telerik.Caching
 
         protected class CacheDependencyNode
         {
-            private EventHandler c;
+            private EventHandler change;
             public DateTime dateCreated = DateTime.Now;
             public IPublishingProvider publishingProvider;
 
@@ -35,26 +35,26 @@ namespace Telerik.Caching
                 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add
                 {
-                    c += value;
+                    change += value;
                 }
                 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove
                 {
-                    c -= value;
+                    change -= value;
                 }
             }
 
             public void OnChange(object sender, EventArgs e)
             {
-                if (c != null)
+                if (change != null)
                 {
-                    c(sender, e);
+                    change(sender, e);
                 }
             }
 
             public bool IsEmpty
             {
-                get { return c == null; }
+                get { return change == null; }
             }
         }
 

@@ -36,11 +36,11 @@ namespace Telerik.Utilities
 			message = String.Empty;
 			// Every constraint is evaluated even after one fails, so the message collects one
 			// newline-prefixed line per failure.
-			foreach(IConstraint constarint in constraints)
+			foreach(IConstraint constraint in constraints)
 			{
-				if (! constarint.Eval() ) 
+				if (! constraint.Eval() ) 
 				{
-					message = message + "\n" + constarint.Message;
+					message = message + "\n" + constraint.Message;
 					result = false;
 				}
 			}

@@ -15,7 +15,7 @@ namespace Telerik.Cms.Web {
 		private string fileNameLower;
 		private string fileNameWithoutExtensionLower;
 		private string extensionLower;
-		private string longExtnesionLower;
+		private string longExtensionLower;
 		private string originalPath;
 		private string path;
 		private string pathLower;
@@ -82,7 +82,7 @@ namespace Telerik.Cms.Web {
 
 		public string LongExtensionLower {
 			get {
-				return this.longExtnesionLower;
+				return this.longExtensionLower;
 			}
 		}
 
@@ -246,7 +246,7 @@ namespace Telerik.Cms.Web {
                 this.fileNameLower = this.fileName.ToLower();
                 this.fileNameWithoutExtensionLower = this.fileNameWithoutExtension.ToLower();
                 this.extensionLower = this.extension.ToLower();
-                this.longExtnesionLower = this.longExtension.ToLower();
+                this.longExtensionLower = this.longExtension.ToLower();
 			}
 
 			if(initializeQuery) {

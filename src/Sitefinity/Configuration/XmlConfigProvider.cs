@@ -20,12 +20,12 @@ namespace Telerik.Sitefinity.Configuration
 		    string filePath = this.GetFilePath(section);
 			using (XmlWriter w = XmlWriter.Create(filePath))//write in empty section (delete content)
 			{
-                WriteEelement(section, w, section.TagName);
+                WriteElement(section, w, section.TagName);
 				w.Flush();
 			}
 		}
 
-        private void WriteEelement(ConfigElement element, XmlWriter xml, string tagName)
+        private void WriteElement(ConfigElement element, XmlWriter xml, string tagName)
         {
 
             xml.WriteStartElement(tagName);
@@ -51,32 +51,32 @@ namespace Telerik.Sitefinity.Configuration
                 }
             }
 
-            object o1;
+            object child;
             ConfigElementCollection col;
-            string elemntName;
+            string elementName;
             foreach (ConfigurationProperty p in element.Properties)
             {
                 if (typeof(ConfigElement).IsAssignableFrom(p.Type))
                 {
-                    o1 = element[p];
+                    child = element[p];
 
                     if (typeof(ConfigElementCollection).IsAssignableFrom(p.Type))
                     {
                         xml.WriteStartElement(p.Name);
 
-                        col = (ConfigElementCollection)o1;
+                        col = (ConfigElementCollection)child;
 
                         foreach (ConfigElement ch in col)
                         {
-                          // checking kepp tag
-                          elemntName = col.KeepRemoveItems && !String.IsNullOrEmpty(ch.CollectionItemName) ? ch.CollectionItemName : col.AddElementName;
-                            WriteEelement(ch, xml, elemntName);
+                          // checking keep tag
+                          elementName = col.KeepRemoveItems && !String.IsNullOrEmpty(ch.CollectionItemName) ? ch.CollectionItemName : col.AddElementName;
+                            WriteElement(ch, xml, elementName);
                         }
 
                         xml.WriteEndElement();
                     }
                     else
-                        WriteEelement((ConfigElement)o1, xml, p.Name);
+                        WriteElement((ConfigElement)child, xml, p.Name);
                 }
             }
 

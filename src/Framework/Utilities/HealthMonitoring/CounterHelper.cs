@@ -143,11 +143,11 @@ namespace Telerik.Framework.Utilities.HealthMonitoring
 						// Increment updates alongside the main one.
 						if (type == PerformanceCounterType.AverageTimer32 || type == PerformanceCounterType.CountPerTimeInterval32)
 						{
-							string baseCounter = "_" + element.Name + "_";
-							PerformanceCounter c2 = new PerformanceCounter(category, baseCounter, false);
-							if (! counters.ContainsKey(baseCounter))
+							string baseCounterName = "_" + element.Name + "_";
+							PerformanceCounter baseCounter = new PerformanceCounter(category, baseCounterName, false);
+							if (! counters.ContainsKey(baseCounterName))
 							{
-								counters.Add(baseCounter, c2);
+								counters.Add(baseCounterName, baseCounter);
 							}
 						}
 					}
