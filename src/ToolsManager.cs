@@ -94,10 +94,7 @@ namespace Telerik
                         // not containing these modules (e.g. SDK)
                         TypeResolutionService.RegisterAssembly(toolType.Assembly.GetName());
 
-                        if (t != null)
-                        {
-                            tools[t.Name.ToLower()] = t;
-                        }
+                        tools[t.Name.ToLower()] = t;
                     }
                 }
 

@@ -19,8 +19,7 @@ namespace Telerik.Framework.Configuration
 
 		protected override object GetElementKey(ConfigurationElement element)
 		{
-			ControlDesignerElement pp = (ControlDesignerElement) element;
-			return pp.Key;
+			return ((ControlDesignerElement) element).Key;
 		}
 
 		public void Insert(ControlDesignerElement element)

@@ -17,8 +17,7 @@ namespace Telerik.Framework.Configuration
 	
 		protected override object GetElementKey(ConfigurationElement element)
 		{
-			ModuleElement pp = (ModuleElement) element;
-			return pp.Type;
+			return ((ModuleElement) element).Type;
 		}
 
 		public void Insert(ModuleElement element)

@@ -11,8 +11,7 @@ namespace Telerik.Framework.Configuration
 	
 		protected override object GetElementKey(ConfigurationElement element)
 		{
-			PropertySelectorElement pp = (PropertySelectorElement) element;
-			return pp.Key;
+			return ((PropertySelectorElement) element).Key;
 		}
 
 		public PropertySelectorElement this[string key]

@@ -17,8 +17,7 @@ namespace Telerik.Framework.Configuration
 	
 		protected override object GetElementKey(ConfigurationElement element)
 		{
-			ServiceElement pp = (ServiceElement) element;
-			return pp.Type;
+			return ((ServiceElement) element).Type;
 		}
 
 		public void Insert(ServiceElement element)

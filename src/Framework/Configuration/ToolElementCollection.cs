@@ -17,8 +17,7 @@ namespace Telerik.Framework.Configuration
 	
 		protected override object GetElementKey(ConfigurationElement element)
 		{
-			ToolElement pp = (ToolElement) element;
-			return pp.Type;
+			return ((ToolElement) element).Type;
 		}
 
 		public void Insert(ToolElement element)

@@ -19,8 +19,7 @@ namespace Telerik.Framework.Configuration
 	
 		protected override object GetElementKey(ConfigurationElement element)
 		{
-			TypeResolutionElement pp = (TypeResolutionElement) element;
-			return pp.Name;
+			return ((TypeResolutionElement) element).Name;
 		}
 
 		public void Insert(TypeResolutionElement element)

@@ -35,7 +35,7 @@ namespace Telerik.Sitefinity.Configuration
         {
             // The new() constraint lets this build a fresh TElement. It is returned without being
             // added, so the caller must call Add to keep it.
-            return (ConfigElement)Activator.CreateInstance<TElement>();
+            return Activator.CreateInstance<TElement>();
         }
 
         #region IList<TElement> Members

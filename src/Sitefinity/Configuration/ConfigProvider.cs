@@ -64,7 +64,7 @@ namespace Telerik.Sitefinity.Configuration
                 if (this.sections.TryGetValue(typeof(TSection), out sec))
                     return (TSection)sec;
 
-                sec = (ConfigSection)Activator.CreateInstance<TSection>();
+                sec = Activator.CreateInstance<TSection>();
                 // Loading happens before the section is stored. If LoadSection throws, nothing is
                 // cached and the next call starts over.
                 this.LoadSection(sec);
