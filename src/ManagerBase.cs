@@ -20,17 +20,17 @@ namespace Telerik
         #region Events
 
         /// <summary>
-        /// Occurs when the <stuff>Executing<stuff/> event of an underlying provider is raised.
+        /// Occurs when the <c>Executing</c> event of an underlying provider is raised.
         /// </summary>
         public static event EventHandler<ExecutingEventArgs> Executing;
 
         /// <summary>
-        /// Occurs when the <stuff>Executed<stuff/> event of an underlying provider is raised.
+        /// Occurs when the <c>Executed</c> event of an underlying provider is raised.
         /// </summary>
         public static event EventHandler<ExecutedEventArgs> Executed;
 
         /// <summary>
-        /// Handles the <stuff>Executing<stuff/> event of the undrelying provider of type <stuff>T<stuff/>.
+        /// Handles the <c>Executing</c> event of the undrelying provider of type <c>T</c>.
         /// </summary>
         /// <param name="sender">The event source.</param>
         /// <param name="args">The event args.</param>
@@ -43,7 +43,7 @@ namespace Telerik
         }
 
         /// <summary>
-        /// Handles the <stuff>Executed<stuff/> event of the undrelying provider of type <stuff>T<stuff/>.
+        /// Handles the <c>Executed</c> event of the undrelying provider of type <c>T</c>.
         /// </summary>
         /// <param name="sender">The event source.</param>
         /// <param name="args">The event args.</param>
@@ -98,7 +98,7 @@ namespace Telerik
         protected ManagerBase() : this(string.Empty) { }
 
         /// <summary>
-        /// Constructor which initializes the manager's property <stuff>ManagerBase.Provider<stuff/>.
+        /// Constructor which initializes the manager's property <c>ManagerBase.Provider</c>.
         /// </summary>
         /// <param name="providerName">The name of the provider.</param>
         protected ManagerBase(string providerName)
@@ -120,9 +120,9 @@ namespace Telerik
         #region Initialization methods
 
         /// <summary>
-        /// Gets a <stuff>IDictionary<T><stuff/> list of the providers the current manager uses.
+        /// Gets a <c>IDictionary&lt;T&gt;</c> list of the providers the current manager uses.
         /// </summary>
-        /// <returns>A <stuff>IDictionary<T><stuff/> list of the providers the current manager uses.</returns>
+        /// <returns>A <c>IDictionary&lt;T&gt;</c> list of the providers the current manager uses.</returns>
         public IDictionary<string, T> GetProviders()
         {
             return ManagerBase<T>.providers;
@@ -231,12 +231,12 @@ namespace Telerik
         }
 
         /// <summary>
-        /// Instansiates a provider from the specified <stuff>ProviderSettings<stuff/>.
+        /// Instansiates a provider from the specified <c>ProviderSettings</c>.
         /// </summary>
-        /// <param name="providerSettings">The given <stuff>ProviderSettings<stuff/>.</param>
+        /// <param name="providerSettings">The given <c>ProviderSettings</c>.</param>
         /// <returns>
         /// A instance of the underlying provider with settings configured from 
-        /// <stuff>ProviderSettings<stuff/>.
+        /// <c>ProviderSettings</c>.
         /// </returns>
         private static T InstantiateProvider(ProviderSettings providerSettings)
         {
@@ -244,13 +244,13 @@ namespace Telerik
         }
 
         /// <summary>
-        /// Instansiates a provider from the specified <stuff>ProviderSettings<stuff/>.
+        /// Instansiates a provider from the specified <c>ProviderSettings</c>.
         /// </summary>
-        /// <param name="providerSettings">The given <stuff>ProviderSettings<stuff/>.</param>
+        /// <param name="providerSettings">The given <c>ProviderSettings</c>.</param>
         /// <param name="providerType">The type of the expected provider.</param>
         /// <returns>
         /// A instance of the underlying provider with settings configured from 
-        /// <stuff>ProviderSettings<stuff/>.
+        /// <c>ProviderSettings</c>.
         /// </returns>
         private static T InstantiateProvider(ProviderSettings providerSettings, Type providerType)
         {

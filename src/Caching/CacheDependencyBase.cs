@@ -16,7 +16,7 @@ namespace Telerik.Caching
         private string[] commands;
 
         /// <summary>
-        /// Initializes an instance of <stuff>CacheDependencyBase<stuff/>.
+        /// Initializes an instance of <c>CacheDependencyBase</c>.
         /// </summary>
         /// <param name="key">The dependancy key.</param>
         /// <param name="commands">The commands that should trigger dependancy.</param>

@@ -11,7 +11,7 @@ namespace Telerik.Caching
 {
     /// <summary>
     /// Notifies for changes in the underlying database.
-    /// Subscribers for notifications should be instances of class <stuff>CacheDependency<stuff/>.
+    /// Subscribers for notifications should be instances of class <c>CacheDependency</c>.
     /// </summary>
     public class CacheDependencyHandler
     {
@@ -207,7 +207,7 @@ namespace Telerik.Caching
         }
 
         /// <summary>
-        /// Handles the <stuff>Executed<stuff/> event of the provider of class <stuff>ItemProvider<stuff/> and notifies subscribers.
+        /// Handles the <c>Executed</c> event of the provider of class <c>ItemProvider</c> and notifies subscribers.
         /// </summary>
         /// <param name="sender">The event source.</param>
         /// <param name="e">The event date.</param>
@@ -231,7 +231,7 @@ namespace Telerik.Caching
         }
 
         /// <summary>
-        /// Handles the <stuff>Executed<stuff/> event of the provider of class <stuff>ItemProvider<stuff/> and notifies subscribers.
+        /// Handles the <c>Executed</c> event of the provider of class <c>ItemProvider</c> and notifies subscribers.
         /// </summary>
         /// <param name="type">Type of the item that was saved/deleted.</param>
         /// <param name="sender">The event source.</param>
@@ -263,8 +263,8 @@ namespace Telerik.Caching
         /// the event that should notify is evoked in the provider.
         /// You should override this method if 
         /// additional filtering for the notification is necessary.
-        /// This method is called when the provider's <stuff>Executed<stuff/>
-        /// is evoked before the <stuff>Notify<stuff/> method is called.
+        /// This method is called when the provider's <c>Executed</c>
+        /// is evoked before the <c>Notify</c> method is called.
         /// </summary>
         /// <param name="eventHash">The cache dependency hash.</param>
         /// <param name="sender">The event source.</param>

@@ -15,12 +15,12 @@ namespace Telerik.Caching
         private SetResponseDelegate setResponseDelegate;
 
         /// <summary>
-        /// Initializes an instance of <stuff>CachedItem<stuff/> class.
+        /// Initializes an instance of <c>CachedItem</c> class.
         /// </summary>
         public CachedItem(object data) : this(data, null, null) { }
 
         /// <summary>
-        /// Initializes an instance of <stuff>CachedItem<stuff/> class.
+        /// Initializes an instance of <c>CachedItem</c> class.
         /// </summary>
         public CachedItem(object data, ResponseSettings responseSettings, SetResponseDelegate setResponseDelegate)
         {

@@ -26,7 +26,7 @@ namespace Telerik.Caching
         }
 
         /// <summary>
-        /// Initializes an instance of <stuff>CachingManager<stuff/> with a <stuff>CachingProvider<stuff/> that has the specified name.
+        /// Initializes an instance of <c>CachingManager</c> with a <c>CachingProvider</c> that has the specified name.
         /// </summary>
         /// <param name="providerName">The provider's name.</param>
         public CachingManager(string providerName) : base(providerName) { }
@@ -153,7 +153,7 @@ namespace Telerik.Caching
         public bool SlidingExpiration { get { return this.Provider.SlidingExpiration; } }
 
         /// <summary>
-        /// Creates an instance of <stuff>CacheSettings<stuff/> which holds parameters for insert into cache.
+        /// Creates an instance of <c>CacheSettings</c> which holds parameters for insert into cache.
         /// </summary>
         /// <returns>A configured CacheSettings instance.</returns>
         public ICacheSettings CreateCacheSettings()
@@ -162,7 +162,7 @@ namespace Telerik.Caching
         }
 
         /// <summary>
-        /// Creates an instance of <stuff>CacheSettings<stuff/> which holds parameters for insert into cache.
+        /// Creates an instance of <c>CacheSettings</c> which holds parameters for insert into cache.
         /// </summary>
         /// <param name="duration">The duration of the cache entry.</param>
         /// <param name="slidingExpiration">Specifies whether the cache entry has sliding expiration.</param>
@@ -202,10 +202,10 @@ namespace Telerik.Caching
         #endregion
 
         /// <summary>
-        /// Gets a <stuff>IDictionary<CachingProvider><stuff/> list of the
+        /// Gets a <c>IDictionary&lt;CachingProvider&gt;</c> list of the
         /// underlying caching providers the current manager uses.
         /// </summary>
-        /// <returns>A <stuff>IDictionary<CachingProvider><stuff/> list of the providers the current manager uses.</returns>
+        /// <returns>A <c>IDictionary&lt;CachingProvider&gt;</c> list of the providers the current manager uses.</returns>
         public static IDictionary<string, CachingProvider> Providers
         {
             get { return (CachingManager.providers == null) ? new CachingManager().GetProviders() : CachingManager.providers; }

@@ -86,7 +86,7 @@ namespace Telerik.Caching
         public abstract IEnumerator GetEnumerator();
 
         /// <summary>
-        /// Creates an instance of <stuff>CacheSettings<stuff/> which holds parameters for insert into cache.
+        /// Creates an instance of <c>CacheSettings</c> which holds parameters for insert into cache.
         /// </summary>
         /// <param name="duration">The duration of the cache entry.</param>
         /// <param name="slidingExpiration">Specifies whether the cache entry has sliding expiration.</param>
